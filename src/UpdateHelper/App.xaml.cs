@@ -1,0 +1,11 @@
+using DentalConfig.Utils;
+
+namespace UpdateHelper
+{
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : System.Windows.Application
+    {
+    }
+}
