@@ -64,8 +64,8 @@ namespace UpdateHelper
                 // embedding this resource; a missing resource gives a null stream.
                 using (StreamReader strmReader = new StreamReader(Assembly.GetCallingAssembly().GetManifestResourceStream("UpdateHelper.ErrorReportingStaticInfo.txt")))
                 {
-                    // Strips newlines, bell characters and spaces from both ends only.
-                    return strmReader.ReadToEnd().Trim(new[] { '\n', '\a', ' ' });
+                    // Strips line endings, bell characters and spaces from both ends only.
+                    return strmReader.ReadToEnd().Trim(new[] { '\r', '\n', '\a', ' ' });
                 }
             }
         }
